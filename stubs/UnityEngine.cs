@@ -89,7 +89,8 @@ namespace UnityEngine
 
 		public void SetActive(bool value) { activeSelf = value; }
 
-		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
+		public T GetComponent<T>() where T : Component { return GetComponents<T>().FirstOrDefault(); }
+		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
 
 		/// <summary>This object's and its active children's components, depth first.</summary>
 		public T[] GetComponentsInChildren<T>() where T : Component
