@@ -50,6 +50,8 @@ public static class Program
 				if (m != null)
 					m.Invoke(b, null);
 			}
+		else if (w[0] == "shoot")
+			Shoot(w[1]);
 		else if (w[0] == "show")
 			Show();
 		else
@@ -81,6 +83,20 @@ public static class Program
 			return;
 		}
 		Console.WriteLine("no button " + method + " " + button + " in this scene");
+	}
+
+	/// <summary>The sniper kit's shot, which the stand-ins don't model: an active target of the level falls.</summary>
+	static void Shoot(string name)
+	{
+		GameUI ui = Of<GameUI>().FirstOrDefault();
+		GameObject target = ui == null ? null : Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && o.transform.parent == ui.levels[GlobalScripts.CurrLevelIndex].transform);
+		if (target == null) {
+			Console.WriteLine("nothing was hit: " + name);
+			return;
+		}
+		target.SetActive(false);
+		ui.TargetKilled();
+		Frames(1);
 	}
 
 	static void Show()

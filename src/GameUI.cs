@@ -175,7 +175,7 @@ public class GameUI : MonoBehaviour {
 			
 			// A timed-out level with health above 2 shows the failure panel; otherwise the death
 			// panel.
-			if(GlobalScripts.damage_player <= 2.0f && timeLimit[GlobalScripts.CurrLevelIndex] > 0.0f)
+			if(GlobalScripts.damage_player > 2.0f && timeLimit[GlobalScripts.CurrLevelIndex] <= 0.0f)
 			{
 				Failed_Panal.gameObject.SetActive(true);
 				Dead_Panel.gameObject.SetActive(false);
@@ -251,6 +251,7 @@ public class GameUI : MonoBehaviour {
 				}
 			}
 		}
+		KeyboardInput();
 	}
 	
 	IEnumerator TimeLimitSound()
@@ -475,6 +476,14 @@ public class GameUI : MonoBehaviour {
 	public void GameOver()
 	{
 		GlobalScripts.Mode = 1;
+	}
+	public void TargetKilled()
+	{
+		GlobalScripts.LevelTargetCount--;
+		if(GlobalScripts.LevelTargetCount == 0)
+		{
+			GlobalScripts.Levelsuccesflag = true;
+		}
 	}
 	public void GamePlay()
 	{
