@@ -26,6 +26,7 @@ public static class Program
 		Engine.sceneNames = new[] { "Menu", "Loading", "Level" };
 		Engine.loader = Build;
 		Engine.Load(0);
+		Frames(1);
 	}
 
 	public static void Do(string line)
@@ -58,10 +59,18 @@ public static class Program
 			Console.WriteLine("unknown command or name: " + line);
 	}
 
+	/// <summary>
+	/// Runs frames of 1/60 s. A frame that loads a scene is followed by one more, since Unity starts
+	/// a scene before the player sees it or can press a button in it.
+	/// </summary>
 	static void Frames(int count)
 	{
-		for (int i = 0; i < count && !Engine.quit; i++)
+		for (int i = 0; i < count && !Engine.quit; i++) {
+			GameObject first = Engine.objects.FirstOrDefault();
 			Engine.Frame(1 / 60f);
+			if (Engine.objects.FirstOrDefault() != first)
+				i--;
+		}
 	}
 
 	/// <summary>Calls a script's public button method, with the named UIButton where it takes one, as NGUI does.</summary>
