@@ -43,8 +43,8 @@ public static class Program
 		}
 		else if (w[0] == "click")
 			Click(w[1], w.Length > 2 ? w[2] : null);
-		else if (w[0] == "move" && Find("Player") != null)
-			Find("Player").transform.position = new Vector3(float.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3]));
+		else if (w[0] == "move" && GameObject.Find("Player") != null)
+			GameObject.Find("Player").transform.position = new Vector3(float.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3]));
 		else if (w[0] == "gizmos")
 			foreach (MonoBehaviour b in Of<MonoBehaviour>()) {
 				MethodInfo m = b.GetType().GetMethod("OnDrawGizmos", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -121,15 +121,10 @@ public static class Program
 		foreach (Animation a in Of<Animation>().Where(a => a.playing != null))
 			Console.WriteLine(a.name + " plays " + a.playing);
 		foreach (string name in new[] { "Player", "deadCamera" })
-			if (Find(name) != null)
-				Console.WriteLine(name + " at " + Find(name).transform.position);
+			if (GameObject.Find(name) != null)
+				Console.WriteLine(name + " at " + GameObject.Find(name).transform.position);
 		foreach (FieldInfo f in typeof(GlobalScripts).GetFields())
 			Console.WriteLine("GlobalScripts." + f.Name + " = " + f.GetValue(null));
-	}
-
-	static GameObject Find(string name)
-	{
-		return GameObject.Find(name);
 	}
 
 	static IEnumerable<T> Of<T>() where T : Component

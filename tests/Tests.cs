@@ -250,7 +250,7 @@ public class Jobs
 		Play(0);
 		Do("wait 1");
 		Transform turret = Obj("RotateTurret").transform;
-		Vector3 forward = turret.rotation * Vector3.forward, toPlayer = new Vector3(-100, 0, -50).normalized;
+		Vector3 forward = turret.rotation * new Vector3(0, 0, 1), toPlayer = new Vector3(-100, 0, -50).normalized;
 		Assert.Equal(0, forward.y, 3);
 		Assert.True(forward.x * toPlayer.x + forward.z * toPlayer.z > 0.999f);
 		Assert.Equal("fire", turret.animation.playing);
