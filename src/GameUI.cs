@@ -283,6 +283,9 @@ public class GameUI : MonoBehaviour {
 	/// </summary>
 	public void Main_Button()  // Main Button event
 	{
+		if(GlobalScripts.soundBool){
+			AudioListener.volume =1;
+		}
 		Time.timeScale =1;
 		GlobalScripts.Mode = 0;
 		Application.LoadLevel(0);
@@ -314,17 +317,28 @@ public class GameUI : MonoBehaviour {
 	{
 		MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
 		GlobalScripts.Levelsuccesflag = false;
+		if(GlobalScripts.soundBool){
+			AudioListener.volume =1;
+		}
 		Application.LoadLevel(1);
 	}
 	
 	public void Menu_Button()  // Level Menu Button event
 	{
+		if(GlobalScripts.soundBool){
+			AudioListener.volume =1;
+		}
+		Time.timeScale =1;
 		Application.LoadLevel(0);
 	}
 	
 	public void back_Button() // Back Button
 	{
 		GlobalScripts.BackValueMissionStatement = 1;
+		if(GlobalScripts.soundBool){
+			AudioListener.volume =1;
+		}
+		Time.timeScale =1;
 		Application.LoadLevel(0);
 	}
 	

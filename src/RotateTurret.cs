@@ -47,15 +47,15 @@ public class RotateTurret : MonoBehaviour
 		transform.rotation= Quaternion.Slerp( transform.rotation, tagRot, Time.deltaTime * (8) );
 		animation.Play("fire");
 		spark.gameObject.SetActive(true);
-		// Health drains every frame in range, so the rate depends on frame rate. At 60 fps, levels
-		// 1–4 lose 0.6 per second and the others lose 3.6.
+		// Health drains in scaled time while in range: levels 1–4 lose 0.6 per second and the others
+		// lose 3.6, and none while the game is frozen.
 		if(GlobalScripts.CurrLevelIndex==1||GlobalScripts.CurrLevelIndex==2||GlobalScripts.CurrLevelIndex==3||GlobalScripts.CurrLevelIndex==4)
 		{
-			GlobalScripts.damage_player -= 0.01f;
+			GlobalScripts.damage_player -= 0.6f * Time.deltaTime;
 		}
 		else
 		{
-			GlobalScripts.damage_player -= 0.06f;
+			GlobalScripts.damage_player -= 3.6f * Time.deltaTime;
 		}
 	}
 }

@@ -104,7 +104,9 @@ public class Selectmanage : MonoBehaviour
 		else
 		{         
 			arrows[0].SetActive(true);
+			arrows[1].SetActive(false);
 			arrows[2].SetActive(true);			
+			arrows[3].SetActive(false);
 		}
 		
 		if(count==3)

@@ -11,7 +11,7 @@ public class cameraLookAt : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Airplane.gameObject!= null)
+		if(Airplane!= null)
 		{
 			transform.LookAt(Airplane.transform);
 			if(deadfalg)

@@ -355,8 +355,10 @@ public class Jobs
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(Script<RadarSystem>().enabled || Script<FPSInputController>().enabled);
 		string time = Label("timeUILabel");
+		float health = GlobalScripts.damage_player;
 		Do("wait 2");
 		Assert.Equal(time, Label("timeUILabel"));
+		Assert.Equal(health, GlobalScripts.damage_player);
 		Do("click Resume_Button");
 		Assert.True(On("Every_Panel") && !On("Pause_Panel"));
 		Assert.Equal(1, Time.timeScale);
@@ -406,18 +408,22 @@ public class Jobs
 	{
 		Do("click GunSel", "click gunSelect 1", "click Continue_Button");
 		Assert.Equal(2, Application.loadedLevel);
+		Do("wait 12.1", "click StopFunc");
 		Script<GameUI>().Replay_Button();
 		Engine.Frame(1 / 60f);
 		Assert.Equal(1, Application.loadedLevel);
-		Do("wait 0.02", "click Menu_Button");
+		Assert.Equal(1, AudioListener.volume);
+		Do("wait 0.02", "click StopFunc", "click Menu_Button");
 		Assert.True(Application.loadedLevel == 0 && On("panel1"));
+		Assert.True(Time.timeScale == 1 && AudioListener.volume == 1);
 		Play(0);
 		Do("click StopFunc", "click Main_Button");
 		Assert.Equal(0, Application.loadedLevel);
-		Assert.Equal(1, Time.timeScale);
+		Assert.True(Time.timeScale == 1 && AudioListener.volume == 1);
 		Play(0);
-		Do("click back_Button");
+		Do("click StopFunc", "click back_Button");
 		Assert.True(On("GunSelection_panal") && On("Guns[1]") && !On("panel1"));
+		Assert.True(Time.timeScale == 1 && AudioListener.volume == 1);
 		Assert.False(On("Guns[0]") || On("Guns[2]"));
 	}
 
