@@ -81,37 +81,32 @@ public class GameUI : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Despite the names, "hour" holds whole minutes and "minute" the leftover seconds: 125.4 gives
-	/// "02:05". The hundredths are computed but not shown.
+	/// Whole minutes and the leftover seconds: 125.4 gives "02:05".
 	/// </summary>
 	string GetTimeString(float sec) {
-		string tt  = "00:00:00";
-		int hour = (int)sec /60;
-		int minute  = (int)sec - hour*60;
-		int meneconds = (int)((sec - (int)sec) * 100);
+		string time  = "00:00:00";
+		int minutes = (int)sec /60;
+		int seconds  = (int)sec - minutes*60;
 		
-		string ddd160;
-		string ddd130 = meneconds.ToString();
-		if(meneconds<10)
-		     ddd130 = "0"+meneconds.ToString();
+		string secondsText;
 		
-		string ddd130l;
-		ddd160 = minute.ToString();
-		if(minute<10)
-			ddd160 = "0"+minute.ToString();
+		string minutesText;
+		secondsText = seconds.ToString();
+		if(seconds<10)
+			secondsText = "0"+seconds.ToString();
 		
 		
 		
-		ddd130l = hour.ToString();
-		if(hour<10)
-			ddd130l = "0"+hour.ToString();
+		minutesText = minutes.ToString();
+		if(minutes<10)
+			minutesText = "0"+minutes.ToString();
 		
-		tt = ddd130l+":"+ddd160;
+		time = minutesText+":"+secondsText;
 	
 		
-		timeUILabel.text = tt;
+		timeUILabel.text = time;
 			
-		return tt;
+		return time;
 	}
 	
 	
