@@ -10,8 +10,8 @@ public class GuiScale : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		float xScale = (float)Screen.width / 800.0f;
-		float yScale = (float)Screen.height / 480.0f;
+		float xScale = Screen.width / 800.0f;
+		float yScale = Screen.height / 480.0f;
 		
 		GUITexture[] textures = gameObject.GetComponentsInChildren<GUITexture>();
 		foreach (GUITexture tex in textures) {
