@@ -118,10 +118,10 @@ public class Selectmanage : MonoBehaviour
 	
 	public void gunSelect(UIButton uiBtn)
 	{
-		int uibtn=0;
+		int buttonNumber=0;
 		// Button names must be integers, or Convert.ToInt32 throws.
-		uibtn=System.Convert.ToInt32(uiBtn.name);
-		if (uibtn==1) 
+		buttonNumber=System.Convert.ToInt32(uiBtn.name);
+		if (buttonNumber==1) 
 		{
 			// While guns are locked, guns 2 and 3 show the lock and the other continue button, and
 			// Gun Pass is not saved for them.
@@ -189,7 +189,7 @@ public class Selectmanage : MonoBehaviour
 			
 		}
 		
-		if (uibtn==2) 
+		if (buttonNumber==2) 
 		{
 			if(!GlobalScripts.currIndex)
 			{
